@@ -1,0 +1,82 @@
+using System;
+using System.Threading;
+using System.Globalization;
+using System.Windows.Forms;
+using System.ComponentModel;
+using TEMPerV1._0.ClassModle;
+
+namespace Garvoria.LanguageLibrary
+{
+    public class SetLanguage
+    {
+
+        /// <summary>
+        /// 设置语言
+        /// </summary>
+        /// <param name="lang">语言</param>
+        /// <param name="form">语言对象</param>
+        /// <param name="frmtype">窗体类型</param>
+        public static void SetLang(string lang, Form form, Type frmtype)
+        {
+
+            // The UI culture is switched first, so the resource manager below picks up resources
+            // for the new language.
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);
+            if (form != null)
+            {
+                TemperEntity temper=new TemperEntity();
+                temper.LanguageType = lang;
+                // Resources are looked up by form type, and each control by its Name, so a renamed
+                // control keeps its old text.
+                ComponentResourceManager resources = new ComponentResourceManager(frmtype);
+                resources.ApplyResources(form, "$this");
+                AppLang(form, resources);
+            }
+        }
+
+        private static void AppLang(Control control, ComponentResourceManager resources)
+        {
+            
+            if (control is MenuStrip)
+            {
+                resources.ApplyResources(control, control.Name);
+                MenuStrip menuStrip = (MenuStrip)(control);
+                if (menuStrip.Items.Count > 0)
+                {
+                    // This cast throws if the menu holds items other than menu items, such as
+                    // separators or text boxes.
+                    foreach (ToolStripMenuItem item in menuStrip.Items)
+                    {
+                        AppLang(item, resources);
+                    }
+                }
+            }
+
+            // Child controls are handled recursively, so controls nested in panels and group boxes
+            // are translated too.
+            foreach (Control c in control.Controls)
+            {
+                resources.ApplyResources(c, c.Name);
+                AppLang(c, resources);
+            }
+        }
+
+        private static void AppLang(ToolStripMenuItem item, ComponentResourceManager resources)
+        {
+            if (item != null)
+            {
+                resources.ApplyResources(item, item.Name);
+                ToolStripMenuItem menuStrip = item;
+                if (menuStrip.DropDownItems.Count > 0)
+                {
+                    // Sub-items are cast the same way, so a separator inside a drop-down throws
+                    // here too.
+                    foreach (ToolStripMenuItem saubitem in menuStrip.DropDownItems)
+                    {
+                        AppLang(saubitem, resources);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using ServerTestModel;
+
+namespace TEMPerHUM.ClassModle
+{
+    class UserInfoModel
+    {
+        public static UserInfo myinfo;
+    }
+
+}
