@@ -6,6 +6,7 @@ namespace TEMPerHUM
     {
         public ChangePasswordForm()
         {
+            InitializeComponent();
         }
     }
 }

@@ -18,6 +18,9 @@ namespace TH1000_V1._0
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("Null");
+            System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("All Contacter", new System.Windows.Forms.TreeNode[] {
+            treeNode1});
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.gBThermocoupleN = new System.Windows.Forms.GroupBox();
             this.lbThermocoupleRTS = new System.Windows.Forms.Label();
@@ -377,8 +380,12 @@ namespace TH1000_V1._0
             // 
             resources.ApplyResources(this.tVContactor, "tVContactor");
             this.tVContactor.Name = "tVContactor";
+            treeNode1.Name = "null";
+            treeNode1.Text = "Null";
+            treeNode2.Name = "allcontactors";
+            treeNode2.Text = "All Contacter";
             this.tVContactor.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("tVContactor.Nodes")))});
+            treeNode2});
             // 
             // picMSNLoading
             // 
