@@ -99,6 +99,7 @@ namespace TEMPerHUM
 
             System.Threading.Thread threadGetuser = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(GetUserInfoById));
             threadGetuser.IsBackground = true;
+            allDone.Reset();
             threadGetuser.Start(loginid);
             allDone.WaitOne();
 

@@ -203,6 +203,24 @@ namespace TH1000.Tests
             Assert.Equal("Please enter an integer!", Ui.WaitMessageBox());
         }
 
+        [Fact]
+        public void SkypeButtonRemindsUntilToldNotToAndStartsTheHelper()
+        {
+            Ui.Readings("25 20");
+            Form1 form = NewForm1WithReadings();
+            Click(form, "button1");
+            Assert.True(Ui.WaitFor(() => Application.OpenForms["ShowSkypeText"] != null, 5000));
+            Ui.Invoke(delegate
+            {
+                Form reminder = Application.OpenForms["ShowSkypeText"];
+                Ui.Get<CheckBox>(reminder, "chkNotRemind").Checked = true;
+                Ui.Get<Button>(reminder, "btnOK").PerformClick();
+            });
+            Assert.NotNull(Ui.WaitMessageBox(10000));
+            Settings.Default.Reload();
+            Assert.True(Settings.Default.IsNotRemind);
+        }
+
         private static Form1 NewForm1WithReadings()
         {
             Form1 form = Ui.NewForm1();
