@@ -128,6 +128,7 @@ namespace TH1000.Tests
             Assert.Equal("F", Text(form, "lblunits1"));
             Assert.Equal("212", Text(form, "txtrdUpperTemp"));
             Assert.Equal("68.00", Text(form, "lbInsideMax"));
+            Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "lbThermocoupleRT").ForeColor == Color.Green, 3000));
             Settings.Default.Reload();
             Assert.False(Settings.Default.Units);
             Ui.Invoke(delegate { Ui.Get<RadioButton>(form, "rBC").Checked = true; });

@@ -840,8 +840,10 @@ namespace TH1000_V1._0
 
             if (blcolor == true)
             {
-                Color clrRed = RealTemperature > Properties.Settings.Default.RdUpperTemp || RealTemperature < Properties.Settings.Default.RdLowerTemp ? Color.Red : Color.Green;
-                Color clrBlue = InsideT > Properties.Settings.Default.NzUpperTemp || InsideT < Properties.Settings.Default.NzLowerTemp ? Color.Red : Color.Green;
+                double tc = bUnits ? RealTemperature : (RealTemperature - 32) / 1.8;//报警值以摄氏度保存
+                double ic = bUnits ? InsideT : (InsideT - 32) / 1.8;
+                Color clrRed = tc > Properties.Settings.Default.RdUpperTemp || tc < Properties.Settings.Default.RdLowerTemp ? Color.Red : Color.Green;
+                Color clrBlue = ic > Properties.Settings.Default.NzUpperTemp || ic < Properties.Settings.Default.NzLowerTemp ? Color.Red : Color.Green;
                 lbThermocoupleRT.ForeColor = clrRed;
                 lbThermocoupleMax.ForeColor = clrRed; lbThermocoupleMin.ForeColor = clrRed; lbThermocoupleAve.ForeColor = clrRed;
                 lbInsideRT.ForeColor = clrBlue;
@@ -2032,7 +2034,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入发送邮箱的名称!");
                 }
@@ -2046,7 +2048,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入发送邮箱的后缀!");
                 }
@@ -2063,7 +2065,7 @@ namespace TH1000_V1._0
                 {
                     blemail = false;
                     emialerror();
-                    if (Properties.Settings.Default.Units)
+                    if (Properties.Settings.Default.Language == "简体中文")
                     {
                         MessageBox.Show("发送邮箱地址格式不合法！");
                     }
@@ -2078,7 +2080,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入发送邮箱的用户名!");
                 }
@@ -2092,7 +2094,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入发送邮箱的密码!");
                 }
@@ -2106,7 +2108,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入发送邮箱SMTP!");
                 }
@@ -2121,7 +2123,7 @@ namespace TH1000_V1._0
             {
                 blemail = false;
                 emialerror();
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入SMTP的端口!");
                 }
@@ -2135,7 +2137,8 @@ namespace TH1000_V1._0
             bool bPortTrueOrFale = int.TryParse(txtport.Text, out nPort);
             if (!bPortTrueOrFale)
             {
-                if (Properties.Settings.Default.Units)
+                emialerror();
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入合法的端口!");
                 }
@@ -2152,7 +2155,7 @@ namespace TH1000_V1._0
                 {
                     blemail = false;
                     emialerror();
-                    if (Properties.Settings.Default.Units)
+                    if (Properties.Settings.Default.Language == "简体中文")
                     {
                         MessageBox.Show("请输入一个或两个接收邮箱地址！");
                     }
@@ -2170,7 +2173,7 @@ namespace TH1000_V1._0
                 {
                     blemail = false;
                     emialerror();
-                    if (Properties.Settings.Default.Units)
+                    if (Properties.Settings.Default.Language == "简体中文")
                     {
                         MessageBox.Show("接收邮箱地址1不合法！");
                     }
@@ -2188,7 +2191,7 @@ namespace TH1000_V1._0
                 {
                     blemail = false;
                     emialerror();
-                    if (Properties.Settings.Default.Units)
+                    if (Properties.Settings.Default.Language == "简体中文")
                     {
                         MessageBox.Show("接收邮箱地址2不合法！");
                     }
@@ -2246,6 +2249,7 @@ namespace TH1000_V1._0
                 timer1by1Email.Enabled = true;
                 timerTiming.Enabled = true;
                 ckb_AlarmSend.Checked = false;
+                timerAlarmEmail.Enabled = false;
                 progressBar_emailRemain.Value = progressBar_emailRemain.Maximum;
                 hScrollBar_EmailInterval.Enabled = false;
             }
@@ -2350,19 +2354,19 @@ namespace TH1000_V1._0
             }
             else
             {
-                if (OuterTemp > (Properties.Settings.Default.RdUpperTemp * 1.8 + 32))
+                if (OuterTemp * 1.8 + 32 > (Properties.Settings.Default.RdUpperTemp * 1.8 + 32))
                 {
                     return true;
                 }
-                if (OuterTemp < (Properties.Settings.Default.RdLowerTemp * 1.8 + 32))
+                if (OuterTemp * 1.8 + 32 < (Properties.Settings.Default.RdLowerTemp * 1.8 + 32))
                 {
                     return true;
                 }
-                if (InnerTemp > (Properties.Settings.Default.NzUpperTemp * 1.8 + 32))
+                if (InnerTemp * 1.8 + 32 > (Properties.Settings.Default.NzUpperTemp * 1.8 + 32))
                 {
                     return true;
                 }
-                if (InnerTemp < (Properties.Settings.Default.NzLowerTemp * 1.8 + 32))
+                if (InnerTemp * 1.8 + 32 < (Properties.Settings.Default.NzLowerTemp * 1.8 + 32))
                 {
                     return true;
                 }
@@ -2438,12 +2442,12 @@ namespace TH1000_V1._0
                         mMailMessage.To.Add(new MailAddress(emaireletore2, emaitorename2));
                     }
                     mMailMessage.Body = emailcontent;
+                    mMailMessage.BodyEncoding = Encoding.UTF8;
                     mMailMessage.Subject = emailtitle;
                     SmtpClient mSmtpClient = new SmtpClient();
                     mSmtpClient.Host = m_strSmtpAddress;
                     mSmtpClient.Port = port;
                     mSmtpClient.EnableSsl = false;
-                    mSmtpClient.UseDefaultCredentials = true;
                     mSmtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
                     //关于特殊的邮箱的设置
                     if (mSmtpClient.Host == "smtp.gmail.com")
@@ -2464,9 +2468,11 @@ namespace TH1000_V1._0
                     }
                     catch (SmtpException)
                     {
+                        jj++;
                     }
                     catch (Exception)
                     {
+                        jj++;
                     }
                     finally
                     {
@@ -2671,7 +2677,7 @@ namespace TH1000_V1._0
             bool bPortTrueOrFale = int.TryParse(txtport.Text, out nPort);
             if (!bPortTrueOrFale)
             {
-                if (Properties.Settings.Default.Units)
+                if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("请输入合法的端口!");
                 }
@@ -2697,7 +2703,7 @@ namespace TH1000_V1._0
             Properties.Settings.Default.Save();
 
 
-            if (Properties.Settings.Default.Units)
+            if (Properties.Settings.Default.Language == "简体中文")
             {
                 MessageBox.Show("保存成功！");
             }
