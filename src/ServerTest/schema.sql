@@ -1,5 +1,5 @@
 -- User database of ServerTestBLL (Network Services accounts). Run as the postgres superuser:
---   su postgres -c "psql -q -f src/ServerTest/schema.sql"
+--   su postgres -c "psql -q" < src/ServerTest/schema.sql
 -- Running it again changes nothing.
 \encoding UTF8
 SELECT 'CREATE ROLE th1000 LOGIN PASSWORD ''th1000'''
