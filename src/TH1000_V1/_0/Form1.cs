@@ -1119,6 +1119,7 @@ namespace TH1000_V1._0
                         picMSNOffline.Hide();
                         picMSNOnline.Hide();
                         picMSNLoading.Show();
+                        lloadTimeTips.Show();
                         MSNLoad msnload = new MSNLoad(StartMSN);
                         msnload.BeginInvoke(null, null);
 
@@ -1168,8 +1169,10 @@ namespace TH1000_V1._0
                 picMSNOffline.Show();
                 MSNname.Show();
                 MSNpassword.Show();
+                lloadTimeTips.Hide();
                 TreeNode[] arrRootnodes = tVContactor.Nodes.Find("allcontactors", true);
                 arrRootnodes[0].Nodes.Clear();
+                arrRootnodes[0].Nodes.Add("null", Properties.Settings.Default.Language == "简体中文" ? "空" : "Null");
             }
         }
         #endregion
