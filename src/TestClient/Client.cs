@@ -143,7 +143,7 @@ namespace TestClient
             _client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _userList = new UserCollection();
             _listenThread = new Thread(Run);
-            _client.Client.IOControl(-1744830452, new byte[4], null);
+            try { _client.Client.IOControl(-1744830452, new byte[4], null); } catch (SocketException) { } // SIO_UDP_CONNRESET: Windows only
         }
 
         #endregion

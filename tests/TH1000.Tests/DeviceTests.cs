@@ -64,8 +64,9 @@ namespace TH1000.Tests
             Assert.Equal("Overflow", Text(form, "lbInsideRT"));
             Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "lbThermocoupleRT").ForeColor == Color.Red, 3000));
 
+            int rows = Ui.Invoke(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count);
             Ui.Readings("0 -40");
-            Assert.True(Ui.WaitFor(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count >= 3, 5000));
+            Assert.True(Ui.WaitFor(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count >= rows + 2, 5000));
             Assert.Equal("Overflow", Text(form, "lbThermocoupleRT"));
             Assert.Equal("Overflow", Text(form, "lbInsideRT"));
 

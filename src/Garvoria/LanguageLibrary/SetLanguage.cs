@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
 using TEMPerV1._0.ClassModle;
@@ -31,6 +32,14 @@ namespace Garvoria.LanguageLibrary
                 ComponentResourceManager resources = new ComponentResourceManager(frmtype);
                 resources.ApplyResources(form, "$this");
                 AppLang(form, resources);
+                // Column headers are not controls: they are found as the form's fields, by field name.
+                foreach (FieldInfo field in frmtype.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                {
+                    if (field.FieldType == typeof(ColumnHeader))
+                    {
+                        resources.ApplyResources(field.GetValue(form), field.Name);
+                    }
+                }
             }
         }
 
