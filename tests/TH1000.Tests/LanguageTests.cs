@@ -3,9 +3,11 @@ using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Garvoria.LanguageLibrary;
 using TEMPerHUM;
 using TestClient;
 using TH1000_V1._0;
+using TH1000_V1._0.ClassModle;
 using Xunit;
 using Settings = TH1000_V1._0.Properties.Settings;
 
@@ -77,6 +79,35 @@ namespace TH1000.Tests
             finally
             {
                 client.SetValue(form, null);
+                EnglishUi();
+            }
+        }
+
+        [Fact]
+        public void SetLangAppliesTheLanguageGivenAndPassesMenuSeparators()
+        {
+            try
+            {
+                foreach (Action<string, Form, Type> setLang in new Action<string, Form, Type>[] { SetLanguage.SetLang, SetLanguage1.SetLang })
+                {
+                    EnglishUi();
+                    Assert.Equal("登录", AsUser(delegate
+                    {
+                        using (LoginForm login = new LoginForm())
+                        {
+                            MenuStrip menu = new MenuStrip();
+                            ToolStripMenuItem file = new ToolStripMenuItem("File");
+                            file.DropDownItems.Add(new ToolStripSeparator());
+                            menu.Items.AddRange(new ToolStripItem[] { file, new ToolStripSeparator() });
+                            login.Controls.Add(menu);
+                            setLang("zh-CHS", login, typeof(LoginForm));
+                            return login.Text;
+                        }
+                    }));
+                }
+            }
+            finally
+            {
                 EnglishUi();
             }
         }

@@ -52,11 +52,11 @@ namespace Garvoria.LanguageLibrary
                 MenuStrip menuStrip = (MenuStrip)(control);
                 if (menuStrip.Items.Count > 0)
                 {
-                    // This cast throws if the menu holds items other than menu items, such as
-                    // separators or text boxes.
-                    foreach (ToolStripMenuItem item in menuStrip.Items)
+                    // Items other than menu items, such as separators or text boxes, come as null
+                    // and are skipped.
+                    foreach (ToolStripItem item in menuStrip.Items)
                     {
-                        AppLang(item, resources);
+                        AppLang(item as ToolStripMenuItem, resources);
                     }
                 }
             }
@@ -78,11 +78,11 @@ namespace Garvoria.LanguageLibrary
                 ToolStripMenuItem menuStrip = item;
                 if (menuStrip.DropDownItems.Count > 0)
                 {
-                    // Sub-items are cast the same way, so a separator inside a drop-down throws
-                    // here too.
-                    foreach (ToolStripMenuItem saubitem in menuStrip.DropDownItems)
+                    // Sub-items are taken the same way, so a separator inside a drop-down is skipped
+                    // too.
+                    foreach (ToolStripItem saubitem in menuStrip.DropDownItems)
                     {
-                        AppLang(saubitem, resources);
+                        AppLang(saubitem as ToolStripMenuItem, resources);
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using System.ComponentModel;
 
@@ -10,9 +11,10 @@ namespace TH1000_V1._0.ClassModle
         public static void SetLang(string lang, Form form, Type type)
         {
             CultureInfo ll = new CultureInfo(lang);
+            Thread.CurrentThread.CurrentUICulture = ll;
             if (form != null)
             {
-                ComponentResourceManager resources = new ComponentResourceManager();
+                ComponentResourceManager resources = new ComponentResourceManager(type);
                 // "$this" is the Windows Forms designer key for the form's own properties, such as
                 // its caption and size.
                 resources.ApplyResources(form, "$this");
@@ -26,9 +28,12 @@ namespace TH1000_V1._0.ClassModle
         if (control is MenuStrip)
         {
             MenuStrip menuStrip = control as MenuStrip;//菜单
-            foreach (ToolStripMenuItem toolstripitem in menuStrip.Items)
+            foreach (ToolStripItem toolstripitem in menuStrip.Items)
             {
-                AppLang(toolstripitem, resource);
+                if (toolstripitem is ToolStripMenuItem)
+                {
+                    AppLang((ToolStripMenuItem)toolstripitem, resource);
+                }
 
             }
         }
