@@ -35,8 +35,10 @@ static class Driver
             }
             else if (File.ReadAllLines(output).Length == 1)
             {
-                ((TextBox)Field(form, ""tBThermocoupleC"")).Text = ""3"";
-                ((TextBox)Field(form, ""tBInsideC"")).Text = ""-2"";
+                string[] offsets = Environment.GetEnvironmentVariable(""DRIVER_MODE"").Split(' ');
+                ((RadioButton)Field(form, offsets[0] == ""F"" ? ""rBF"" : ""rBC"")).Checked = true;
+                ((TextBox)Field(form, ""tBThermocoupleC"")).Text = offsets[1];
+                ((TextBox)Field(form, ""tBInsideC"")).Text = offsets[2];
                 Thread closer = new Thread(delegate() { while (true) { foreach (Form f in Application.OpenForms) if (f.GetType().Name == ""MessageBoxForm"") f.BeginInvoke(new MethodInvoker(f.Close)); Thread.Sleep(200); } });
                 closer.IsBackground = true;
                 closer.Start();
@@ -44,6 +46,7 @@ static class Driver
             }
             else
             {
+                ((RadioButton)Field(form, ""rBC"")).Checked = true;
                 Environment.Exit(0);
             }
         };
@@ -73,12 +76,15 @@ static class Driver
             return Process.Start(info);
         }
 
-        [Fact]
-        public void CalibrationIsWrittenToTheDeviceAndKeptAfterTheRestart()
+        /// <summary>Offsets entered in C or F; the device keeps them in C (inside, thermocouple x 4).</summary>
+        [Theory]
+        [InlineData("C 3 -2", "28.00 18.00 3 -2", "254 12")]
+        [InlineData("F 9 -9", "86.00 59.00 9 -9", "251 20")]
+        public void CalibrationIsWrittenToTheDeviceAndKeptAfterTheRestart(string entered, string shownAfter, string written)
         {
             string readings = Ui.Readings("25 20");
             string output = Path.Combine(Path.GetTempPath(), "th1000-calibration.txt");
-            Process first = StartDriver("calibrate", output);
+            Process first = StartDriver(entered, output);
             DateTime end = DateTime.Now.AddSeconds(40);
             while (DateTime.Now < end && (!File.Exists(output) || File.ReadAllLines(output).Length < 2))
             {
@@ -87,8 +93,8 @@ static class Driver
             Assert.True(first.WaitForExit(5000));
             string[] states = File.ReadAllLines(output);
             Assert.Equal("25.00 20.00 0 0", states[0]);
-            Assert.Equal("28.00 18.00 3 -2", states[1]);
-            Assert.Equal("254 12", File.ReadAllText(readings + ".calib").Trim());
+            Assert.Equal(shownAfter, states[1]);
+            Assert.Equal(written, File.ReadAllText(readings + ".calib").Trim());
         }
 
         [Fact]

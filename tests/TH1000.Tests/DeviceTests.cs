@@ -60,7 +60,7 @@ namespace TH1000.Tests
         {
             Ui.Readings("1100 130");
             Form1 form = NewForm1WithReadings();
-            Assert.Equal("Overflow", Text(form, "lbThermocoupleRT"));
+            Assert.True(Ui.WaitFor(() => Text(form, "lbThermocoupleRT") == "Overflow", 3000));
             Assert.Equal("Overflow", Text(form, "lbInsideRT"));
             Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "lbThermocoupleRT").ForeColor == Color.Red, 3000));
 
@@ -79,8 +79,10 @@ namespace TH1000.Tests
         public void NoDeviceGivesItsMessage()
         {
             Ui.NoDevice();
-            Ui.NewForm1();
+            Form1 form = Ui.NewForm1();
             Assert.Equal("can't find divice , please check.", Ui.WaitMessageBox());
+            Ui.Invoke(delegate { Ui.Get<RadioButton>(form, "rBF").Checked = true; });
+            Assert.Equal("212", Text(form, "txtrdUpperTemp"));
         }
 
         [Fact]
@@ -128,6 +130,7 @@ namespace TH1000.Tests
             Assert.Equal("68.00", Text(form, "lbInsideRT"));
             Assert.Equal("F", Text(form, "lblunits1"));
             Assert.Equal("212", Text(form, "txtrdUpperTemp"));
+            Assert.Equal("0", Text(form, "tBThermocoupleC"));
             Assert.Equal("68.00", Text(form, "lbInsideMax"));
             Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "lbThermocoupleRT").ForeColor == Color.Green, 3000));
             Settings.Default.Reload();
@@ -196,13 +199,25 @@ namespace TH1000.Tests
         }
 
         [Fact]
-        public void CalibrationMustBeAnInteger()
+        public void CalibrationNeedsAnIntegerAndTheDeviceAndReadingGoesOn()
         {
             Ui.Readings("25 20");
             Form1 form = NewForm1WithReadings();
             Ui.Invoke(delegate { Ui.Get<TextBox>(form, "tBThermocoupleC").Text = "1.5"; });
             Click(form, "btnApplyC");
             Assert.Equal("Please enter an integer!", Ui.WaitMessageBox());
+
+            // Just after a reading, so that the device goes away between two of them.
+            Ui.Invoke(delegate { Ui.Get<TextBox>(form, "tBThermocoupleC").Text = "0"; });
+            int rows = Ui.Invoke(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count);
+            Assert.True(Ui.WaitFor(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count > rows, 4000));
+            Ui.NoDevice();
+            Click(form, "btnApplyC");
+            Assert.Equal("No device found!", Ui.WaitMessageBox());
+            Ui.Readings("25 20");
+            Ui.WaitMessageBox(1500);
+            rows = Ui.Invoke(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count);
+            Assert.True(Ui.WaitFor(() => Ui.Get<DataGridView>(form, "dGVTemperatureLogN").Rows.Count > rows, 4000));
         }
 
         [Fact]

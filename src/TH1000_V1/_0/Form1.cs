@@ -127,7 +127,7 @@ namespace TH1000_V1._0
                         return;
                     }
 
-                    if (thRead != null)
+                    if (thRead != null && thRead.IsAlive)
                     {
                         thRead.Resume();//继续线程运行
                     }
@@ -1539,7 +1539,7 @@ namespace TH1000_V1._0
             {
                 tBThermocoupleC.Text = "0";
             }
-            else if (tBInsideC.Text == "")
+            if (tBInsideC.Text == "")
             {
                 tBInsideC.Text = "0";
             }
@@ -1633,8 +1633,8 @@ namespace TH1000_V1._0
             }
             else
             {
-                trueiC = Math.Round((iCalibration - 32) / 1.8, 1);//小数方式为四舍五入，保留小数点后1位
-                truetC = Math.Round((tCalibration - 32) / 1.8, 1);
+                trueiC = Math.Round(iCalibration / 1.8, 1);//校正值是温差，小数方式为四舍五入，保留小数点后1位
+                truetC = Math.Round(tCalibration / 1.8, 1);
 
                 if (trueiC >= 0)
                 {
@@ -1666,6 +1666,10 @@ namespace TH1000_V1._0
                 else if (Properties.Settings.Default.Language == "简体中文")
                 {
                     MessageBox.Show("未找到设备！");
+                }
+                if (thRead != null)
+                {
+                    thRead.Resume();
                 }
                 return;
             }
@@ -1761,8 +1765,11 @@ namespace TH1000_V1._0
                     lbThermocoupleRTS.Text = "C";
                     lbInsideRTS.Text = "C";
                     Properties.Settings.Default.Save();
-                    tBThermocoupleC.Text = vsensor[0].TempCorrection.ToString();
-                    tBInsideC.Text = vsensor[1].TempCorrection.ToString();
+                    if (vsensor[0] != null)//未找到设备时没有读数
+                    {
+                        tBThermocoupleC.Text = vsensor[0].TempCorrection.ToString();
+                        tBInsideC.Text = vsensor[1].TempCorrection.ToString();
+                    }
                     lblunits1.Text = "C"; lblunits2.Text = "C"; lblunits3.Text = "C";
                     lblunits4.Text = "C"; lblunits5.Text = "C"; lblunits6.Text = "C";
                     txtrdLowerTemp.Text = Properties.Settings.Default.RdLowerTemp.ToString();
@@ -1773,20 +1780,23 @@ namespace TH1000_V1._0
                     {
                         thRead.Suspend();
                     }
-                    double tMax = vsensor[0].TempMax;
-                    double tMin = vsensor[0].TempMin;
-                    double tAvg = vsensor[0].TempAvg;
+                    if (vsensor[0] != null)
+                    {
+                        double tMax = vsensor[0].TempMax;
+                        double tMin = vsensor[0].TempMin;
+                        double tAvg = vsensor[0].TempAvg;
 
-                    double iMax = vsensor[1].TempMax;
-                    double iMin = vsensor[1].TempMin;
-                    double iAvg = vsensor[1].TempAvg;
-                    vsensor[0].TempMax = (tMax - 32) / 1.8;
-                    vsensor[0].TempMin = (tMin - 32) / 1.8;
-                    vsensor[0].TempAvg = (tAvg - 32) / 1.8;
+                        double iMax = vsensor[1].TempMax;
+                        double iMin = vsensor[1].TempMin;
+                        double iAvg = vsensor[1].TempAvg;
+                        vsensor[0].TempMax = (tMax - 32) / 1.8;
+                        vsensor[0].TempMin = (tMin - 32) / 1.8;
+                        vsensor[0].TempAvg = (tAvg - 32) / 1.8;
 
-                    vsensor[1].TempAvg = (iAvg - 32) / 1.8;
-                    vsensor[1].TempMin = (iMin - 32) / 1.8;
-                    vsensor[1].TempMax = (iMax - 32) / 1.8;
+                        vsensor[1].TempAvg = (iAvg - 32) / 1.8;
+                        vsensor[1].TempMin = (iMin - 32) / 1.8;
+                        vsensor[1].TempMax = (iMax - 32) / 1.8;
+                    }
                     if (thRead != null)
                     {
                         thRead.Resume();
@@ -1824,8 +1834,11 @@ namespace TH1000_V1._0
                     lbThermocoupleRTS.Text = "F";
                     lbInsideRTS.Text = "F";
                     Properties.Settings.Default.Save();
-                    tBThermocoupleC.Text = Convert.ToInt32(vsensor[0].TempCorrection * 1.8 + 32) + "";
-                    tBInsideC.Text = Convert.ToInt32(vsensor[1].TempCorrection * 1.8 + 32) + "";
+                    if (vsensor[0] != null)//未找到设备时没有读数
+                    {
+                        tBThermocoupleC.Text = Convert.ToInt32(vsensor[0].TempCorrection * 1.8) + "";
+                        tBInsideC.Text = Convert.ToInt32(vsensor[1].TempCorrection * 1.8) + "";
+                    }
                     lblunits1.Text = "F"; lblunits2.Text = "F"; lblunits3.Text = "F";
                     lblunits4.Text = "F"; lblunits5.Text = "F"; lblunits6.Text = "F";
 
@@ -1837,20 +1850,23 @@ namespace TH1000_V1._0
                     {
                         thRead.Suspend();
                     }
-                    double tMax = vsensor[0].TempMax;
-                    double tMin = vsensor[0].TempMin;
-                    double tAvg = vsensor[0].TempAvg;
-                    double iMax = vsensor[1].TempMax;
-                    double iMin = vsensor[1].TempMin;
-                    double iAvg = vsensor[1].TempAvg;
+                    if (vsensor[0] != null)
+                    {
+                        double tMax = vsensor[0].TempMax;
+                        double tMin = vsensor[0].TempMin;
+                        double tAvg = vsensor[0].TempAvg;
+                        double iMax = vsensor[1].TempMax;
+                        double iMin = vsensor[1].TempMin;
+                        double iAvg = vsensor[1].TempAvg;
 
-                    vsensor[0].TempMax = (tMax * 1.8 + 32);
-                    vsensor[0].TempMin = (tMin * 1.8 + 32);
-                    vsensor[0].TempAvg = (tAvg * 1.8 + 32);
+                        vsensor[0].TempMax = (tMax * 1.8 + 32);
+                        vsensor[0].TempMin = (tMin * 1.8 + 32);
+                        vsensor[0].TempAvg = (tAvg * 1.8 + 32);
 
-                    vsensor[1].TempAvg = (iAvg * 1.8 + 32);
-                    vsensor[1].TempMin = (iMin * 1.8 + 32);
-                    vsensor[1].TempMax = (iMax * 1.8 + 32);
+                        vsensor[1].TempAvg = (iAvg * 1.8 + 32);
+                        vsensor[1].TempMin = (iMin * 1.8 + 32);
+                        vsensor[1].TempMax = (iMax * 1.8 + 32);
+                    }
 
 
                     clearcurve();
@@ -1876,8 +1892,8 @@ namespace TH1000_V1._0
             }
             else
             {
-                tBThermocoupleC.Text = Convert.ToInt32(TCalibration * 1.8 + 32) + "";
-                tBInsideC.Text = Convert.ToInt32(ICalibration * 1.8 + 32) + "";
+                tBThermocoupleC.Text = Convert.ToInt32(TCalibration * 1.8) + "";
+                tBInsideC.Text = Convert.ToInt32(ICalibration * 1.8) + "";
             }
         }
 
@@ -2467,15 +2483,15 @@ namespace TH1000_V1._0
                         //测试发送邮件如果成功会计数信息
                         mSmtpClient.Credentials = new NetworkCredential(strFrom, m_strUserName);//发送邮箱的用户名和密码根据实际修改
                         mSmtpClient.Send(mMailMessage);
-                        ii++;
+                        Interlocked.Increment(ref ii);
                     }
                     catch (SmtpException)
                     {
-                        jj++;
+                        Interlocked.Increment(ref jj);
                     }
                     catch (Exception)
                     {
-                        jj++;
+                        Interlocked.Increment(ref jj);
                     }
                     finally
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace TH1000_V1._0
 {
@@ -29,11 +30,11 @@ namespace TH1000_V1._0
         public static extern int CloseUSBDevice(IntPtr hDevice);
 
         /// <summary>
-        /// The C# declaration passes a string array by reference; the native side receives whatever
-        /// that marshals to, with dwErrorMsgSize as its size.
+        /// The native side writes the error text into the character buffer lpErrorMsg, of
+        /// dwErrorMsgSize characters.
         /// </summary>
         [DllImport("SonixUSB.dll", EntryPoint = "GetErrorMsg")]
-        public static extern uint GetErrorMsg(ref string [] lpErrorMsg, uint dwErrorMsgSize);
+        public static extern uint GetErrorMsg(StringBuilder lpErrorMsg, uint dwErrorMsgSize);
         /*
        * 功能描述：
        *           写数据到USB设备
