@@ -160,7 +160,7 @@ namespace TEMPerHUM
                 {
                     MessageBox.Show("Please enter the login name!");
                 }
-              
+                return;
             }
             if (email == "" || email == null)
             {
@@ -174,6 +174,7 @@ namespace TEMPerHUM
                 {
                     MessageBox.Show("Please enter the registered email!");
                 }
+                return;
             }
             else
             {
@@ -190,6 +191,7 @@ namespace TEMPerHUM
                     {
                         MessageBox.Show("The format of your email address is incorrect!");
                     }
+                    return;
                 }
             }
 

@@ -146,10 +146,9 @@ namespace TEMPerHUM
         /// </summary>
         public bool CheckedLoginPwd()
         {
-            // The length check uses the untrimmed text. For example, "abc12 " is 6 characters and
-            // passes.
+            // The length check uses the trimmed text, as the password is stored trimmed.
             blLoginPwd = false;
-            string pwd = txtRegisterPwd.Text;
+            string pwd = txtRegisterPwd.Text.Trim();
             if (pwd == null || pwd == "")
             {
                 if (Properties.Settings.Default.Language == "简体中文")
@@ -253,6 +252,11 @@ namespace TEMPerHUM
                 lblEmialMsg.Text = "✔";
                 lblEmialMsg.ForeColor = Color.Green;
                 blEmail = true;
+                // An accepted code stands for the address it was sent to, so it is checked again.
+                if (blEmailCode)
+                {
+                    CheckedEmialCode();
+                }
             }
             else
             {
@@ -383,6 +387,7 @@ namespace TEMPerHUM
         public void SendEmialCode()
         {
             smial = new SMail("mail.vendor.example", "register@mail.vendor.example", "<smtp-password>");
+            string emial = txtRegisterEmail.Text.Trim();
 
 
             //主题
@@ -413,7 +418,7 @@ namespace TEMPerHUM
             }
 
             //发送列表
-            string[] msgUn = new string[] { "register@mail.vendor.example", txtRegisterEmail.Text.Trim(), subject, "ObtaFen", "", content };
+            string[] msgUn = new string[] { "register@mail.vendor.example", emial, subject, "ObtaFen", "", content };
             smial.SetmsgUn(msgUn);
             //登录到smtp服务器
             smial.Login();
@@ -424,13 +429,13 @@ namespace TEMPerHUM
 
 
                 //保存已发送邮箱验证代码
-                if (SMail.EmialCodes.ContainsKey(txtRegisterEmail.Text.Trim()))
+                if (SMail.EmialCodes.ContainsKey(emial))
                 {
-                    SMail.EmialCodes[txtRegisterEmail.Text.Trim()] = emialCode;
+                    SMail.EmialCodes[emial] = emialCode;
                 }
                 else
                 {
-                    SMail.EmialCodes.Add(txtRegisterEmail.Text.Trim(), emialCode);
+                    SMail.EmialCodes.Add(emial, emialCode);
                 }
 
 

@@ -80,6 +80,10 @@ public class AccountTests
         Assert.Equal("The message has been sent, pay attention to timely check the expiration time of 10 minutes", Click(f, "button1"));
         string code = Regex.Match(LastMail(mail), "registration code:(\\w{4})<").Groups[1].Value;
         Ui.Invoke(() => { C(f, "txtRegisterEmailCode").Text = code; f.CheckedEmialCode(); });
+        // The code stands for the address it was mailed to only.
+        Ui.Invoke(() => { C(f, "txtRegisterEmail").Text = "other" + mail; f.CheckedEmial(); });
+        Assert.False(f.blEmailCode);
+        Ui.Invoke(() => { C(f, "txtRegisterEmail").Text = mail; f.CheckedEmial(); f.CheckedEmialCode(); });
         Assert.Equal("Registration is successful!", Click(f, "button2"));
         Ui.Invoke(f.Close);
 

@@ -35,8 +35,8 @@ namespace TEMPerHUM.ClassModle
             string[] strIP = new string[stringIP.Count];
             stringIP.CopyTo(strIP, 0);
 
-            // This throws if the host has no IPv4 address.
-            return strIP[0];
+            // A host with no IPv4 address gets "", for which no MAC is found.
+            return strIP.Length > 0 ? strIP[0] : "";
         }
         #endregion
         #region DLL函数
