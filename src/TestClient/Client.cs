@@ -179,6 +179,7 @@ namespace TestClient
         public void CloseClient()
         {
             _listenThread.Abort();
+            _client.Close();
             _userList.Clear();
 
         }
@@ -804,7 +805,7 @@ namespace TestClient
                 i++;
             }
             while (i != 2 && b != false);
-            return true;
+            return !b;
         }
 
         /// <summary>
