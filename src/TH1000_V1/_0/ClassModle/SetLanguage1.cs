@@ -28,11 +28,12 @@ namespace TH1000_V1._0.ClassModle
         if (control is MenuStrip)
         {
             MenuStrip menuStrip = control as MenuStrip;//菜单
-            foreach (ToolStripItem toolstripitem in menuStrip.Items)
+            foreach (object obj in menuStrip.Items)
             {
-                if (toolstripitem is ToolStripMenuItem)
+                ToolStripMenuItem toolstripitem = obj as ToolStripMenuItem;
+                if (toolstripitem != null)
                 {
-                    AppLang((ToolStripMenuItem)toolstripitem, resource);
+                    AppLang(toolstripitem, resource);
                 }
 
             }
